@@ -51,18 +51,18 @@ namespace DrawMethod_UT_Z_TM_R_N
                         {
                             pl1,pl2
                         };
-                        ulong plId = CCreateObject.LoftSolid(ref pls[0], pls.Length);
+                        ulong solidId = CCreateObject.LoftSolid(ref pls[0], pls.Length);
                         CCreateObject.ObjectDelete(pl1);
                         CCreateObject.ObjectDelete(pl2);
-                        CCreateObject.ObjectTransform_Z(plId, angle);
-                        CCreateObject.ObjectMove(plId, new Point(), new Point(x, y, z)); ;
+                        CCreateObject.ObjectTransform_Z(solidId, angle);
+                        CCreateObject.ObjectMove(solidId, new Point(), new Point(x, y, z)); ;
                         foreach (var item in s)
-                            Tools.AddXData(plId, item.Key, item.Value);
+                            Tools.AddXData(solidId, item.Key, item.Value);
                         foreach (var item in d)
-                            Tools.AddXData(plId, item.Key, $"{item.Value}");
+                            Tools.AddXData(solidId, item.Key, $"{item.Value}");
                         var cv = new System.Web.UI.WebControls.WebColorConverter();
                         Color color =(Color)cv.ConvertFromString(s["color"]);
-                        Tools.SetObjectColor(plId, color.R, color.G, color.B);
+                        Tools.SetObjectColor(solidId, color.R, color.G, color.B);
                         #endregion
                     }
                 );
