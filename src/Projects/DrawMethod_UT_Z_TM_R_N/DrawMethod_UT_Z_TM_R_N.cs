@@ -55,7 +55,7 @@ namespace DrawMethod_UT_Z_TM_R_N
                         CCreateObject.ObjectDelete(pl1);
                         CCreateObject.ObjectDelete(pl2);
                         CCreateObject.ObjectTransform_Z(solidId, angle);
-                        CCreateObject.ObjectMove(solidId, new Point(), new Point(x, y, z)); ;
+                        CCreateObject.ObjectMove(solidId, new Point(), new Point(x, y, z));
                         foreach (var item in s)
                             Tools.AddXData(solidId, item.Key, item.Value);
                         foreach (var item in d)
